@@ -1,0 +1,13 @@
+namespace Text_to_Images
+{
+    class ipa
+    {
+        /// <summary>
+        /// Returns its input unchanged; no transcription happens here.
+        /// </summary>
+        public string ConverTotIPA(string text)
+        {
+            return text;
+        }
+    }
+}
