@@ -54,11 +54,11 @@ namespace Text_to_Images
                         // With only two fields, Split('#')[2] throws, so "a#b" lands here and is
                         // drawn in the fallback font. Any failure in the first call also retries
                         // here.
-                        DrawText_Benduoi((dataList_[i]).Split('#')[0], new Font((".Times New Roman"), 100), Color.Black, 6000, ((dataList_[i]).Split('#')[1]).Replace("?", "")+ ".jpg");
+                        DrawText_Benduoi((dataList_[i]).Split('#')[0], new Font(("Times New Roman"), 100), Color.Black, 6000, ((dataList_[i]).Split('#')[1]).Replace("?", "")+ ".jpg");
                     }
                 }
                 else
-                    DrawText_Benduoi(dataList_[i], new Font((".Times New Roman"), 100), Color.Black, 6000, (dataList_[i]).Replace("?", "") + ".jpg");
+                    DrawText_Benduoi(dataList_[i], new Font(("Times New Roman"), 100), Color.Black, 6000, (dataList_[i]).Replace("?", "") + ".jpg");
             }
             this.Close();
             
@@ -79,7 +79,7 @@ namespace Text_to_Images
             // A 1x1 bitmap exists only to get a Graphics for MeasureString.
             Image img = new Bitmap(1, 1);
             Graphics drawing = Graphics.FromImage(img);
-            SizeF textSize = drawing.MeasureString(text, font);
+            SizeF textSize = drawing.MeasureString(text, font, maxWidth);
 
             string ipa_txt = "";
             if (text.Contains(" ") == false)
@@ -113,7 +113,7 @@ namespace Text_to_Images
                     }
                     ipa_txt = (ipa_txt).Trim();
                     if (drawing.MeasureString(text, font).Width < drawing.MeasureString(ipa_txt, font).Width)
-                            textSize = drawing.MeasureString(ipa_txt, font);
+                            textSize = drawing.MeasureString(ipa_txt, font, maxWidth);
                 
 
                 }
@@ -131,9 +131,9 @@ namespace Text_to_Images
             drawing.Dispose();
 
 
-            // The bitmap is square, with its side equal to the measured width. With width 2400 and
-            // height 150, the image is 2400x2400 and a line with top at 2400-150=2250 sits on the
-            // bottom edge.
+            // The bitmap is square, with its side equal to the measured width, which text longer than
+            // maxWidth wraps to stay within. With width 2400 and height 150, the image is 2400x2400
+            // and a line with top at 2400-150=2250 sits on the bottom edge.
             img = new Bitmap((int) (1 * textSize.Width), (int) (1 * textSize.Width));
             drawing = Graphics.FromImage(img);
 
@@ -149,18 +149,19 @@ namespace Text_to_Images
             drawing.Clear(Color.White);
 
             Brush textBrush = new SolidBrush(textColor);
+            Brush ipaBrush = new SolidBrush(Color.DarkRed);
             if (text.Contains(" ") == false)
             {
                 // ipa_txt is still empty on the one-word path, so the transcription is looked up
                 // here.
                 ipa_txt = " - " + TextToIPA(text);
-                drawing.DrawString(text, font, new SolidBrush(Color.Black),
+                drawing.DrawString(text, font, textBrush,
                                                 new RectangleF(0, (int) (1 * textSize.Width) - (int) textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                 SizeF textSize_ = drawing.MeasureString(text, font);
 
 
                 // The transcription starts 40 px left of where MeasureString says the phrase ends.
-                drawing.DrawString(ipa_txt, font, new SolidBrush(Color.DarkRed),
+                drawing.DrawString(ipa_txt, font, ipaBrush,
                                                new RectangleF((int)textSize_.Width - 40, (int) (1 * textSize.Width) - (int) textSize.Height, textSize.Width, textSize.Height), myStrFormat);
             }
             else
@@ -169,12 +170,12 @@ namespace Text_to_Images
                 // - " separator.
                 if (System.IO.File.Exists("0_ipa.txt") == false)
                 {
-                    drawing.DrawString(text, font, new SolidBrush(Color.Black),
+                    drawing.DrawString(text, font, textBrush,
                                                 new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     SizeF textSize_ = drawing.MeasureString(text, font);
 
 
-                    drawing.DrawString(ipa_txt, font, new SolidBrush(Color.DarkRed),
+                    drawing.DrawString(ipa_txt, font, ipaBrush,
                                                    new RectangleF((int)textSize_.Width - 40, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                 }
                 else
@@ -182,33 +183,33 @@ namespace Text_to_Images
 
                     if (text.Split(' ').ToList().Count < 3)
                     {
-                        drawing.DrawString(text, font, new SolidBrush(Color.Black),
+                        drawing.DrawString(text, font, textBrush,
                                                     new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                         SizeF textSize_ = drawing.MeasureString(text, font);
 
 
-                        drawing.DrawString(ipa_txt, font, new SolidBrush(Color.DarkRed),
+                        drawing.DrawString(ipa_txt, font, ipaBrush,
                                                        new RectangleF((int)textSize_.Width - 40, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     }
 
-                    // Three words: the phrase top is at 0.8 of the side and the transcription is
-                    // on the bottom line. With side 3000 and height 150, that is y=2250 and
-                    // y=2850.
+                    // Three words: the phrase bottom is at 0.8 of the side, or just above the
+                    // transcription on the bottom line if that is higher. With side 3000 and height
+                    // 150, the tops are at y=2250 and y=2850.
                     if (text.Split(' ').ToList().Count == 3)
                     {
-                        drawing.DrawString(text, font, new SolidBrush(Color.Black),
-                                                     new RectangleF(0, (int)(0.8 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
-                        drawing.DrawString(ipa_txt, font, new SolidBrush(Color.DarkRed),
+                        drawing.DrawString(text, font, textBrush,
+                                                     new RectangleF(0, Math.Min((int)(0.8 * textSize.Width), (int)(1 * textSize.Width) - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                        drawing.DrawString(ipa_txt, font, ipaBrush,
                                                        new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     }
 
-                    // Four or more words: the phrase top is at 0.85 of the side. With side 3000
-                    // and height 150, that is y=2400.
+                    // Four or more words: the same, with the phrase bottom at 0.85 of the side. With
+                    // side 3000 and height 150, its top is at y=2400.
                     if (text.Split(' ').ToList().Count >= 4)
                     {
-                        drawing.DrawString(text, font, new SolidBrush(Color.Black),
-                                                     new RectangleF(0, (int)(0.85 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
-                        drawing.DrawString(ipa_txt, font, new SolidBrush(Color.DarkRed),
+                        drawing.DrawString(text, font, textBrush,
+                                                     new RectangleF(0, Math.Min((int)(0.85 * textSize.Width), (int)(1 * textSize.Width) - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                        drawing.DrawString(ipa_txt, font, ipaBrush,
                                                        new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     }
                 }
@@ -218,6 +219,7 @@ namespace Text_to_Images
             }
                 drawing.Save();
                 textBrush.Dispose();
+                ipaBrush.Dispose();
                 drawing.Dispose();
 
             // Saves relative to the working directory and replaces nothing else in the drawing.

@@ -49,6 +49,24 @@ namespace Text_to_Images.Tests
             return Directory.GetFiles(".", "*.jpg").Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal).ToArray();
         }
 
+        // The phrase is drawn in black above its transcription in dark red, and the two must not
+        // overlap.
+        static void AssertPhraseAboveTranscription(string name)
+        {
+            using (Bitmap image = new Bitmap(name))
+            {
+                int lowestBlack = -1, highestRed = image.Height;
+                for (int y = 0; y < image.Height; y++)
+                    for (int x = 0; x < image.Width; x++)
+                    {
+                        Color pixel = image.GetPixel(x, y);
+                        if (pixel.R < 30 && pixel.G < 30 && pixel.B < 30) lowestBlack = y;
+                        else if (pixel.R > 100 && pixel.G < 50 && pixel.B < 50) highestRed = Math.Min(highestRed, y);
+                    }
+                Assert.InRange(lowestBlack, 0, highestRed - 1);
+            }
+        }
+
         [Fact]
         public void Start_ShowsIpaCheckOnlyBesideTheDictionary()
         {
@@ -63,21 +81,25 @@ namespace Text_to_Images.Tests
         [Fact]
         public void EnglishTextToImages_DrawsOneSquareJpegPerDistinctLine()
         {
-            File.WriteAllLines("0_ipa.txt", new[] { "cat|kæt", "the|ðə", "sat|sæt" });
+            File.WriteAllLines("0_ipa.txt", new[] { "cat|kæt", "the|ðə", "sat|sæt", "is|ɪz", "it|ɪt", "a|ə", "if|ɪf" });
             File.WriteAllLines("0_text_to_image.txt", new[] {
-                "cat?", "Cat sat?#named?#DejaVu Sans", "dog#short", "the cat sat on", "cat 42x", "cat?" });
+                "cat?", "Cat sat?#named?#DejaVu Sans", "dog#short", "the cat sat on", "cat 42x", "cat?",
+                "is it a#three#DejaVu Sans", "if it is a#four#DejaVu Sans", string.Concat(Enumerable.Repeat("the cat sat ", 30)) + "#long#DejaVu Sans" });
             Form1 form = ShownForm();
 
             ClickButton(form, "button1");
 
             Assert.True(form.IsDisposed);
-            Assert.Equal(new[] { "cat 42x.jpg", "cat.jpg", "named.jpg", "short.jpg", "the cat sat on.jpg" }, Images());
+            Assert.Equal(new[] { "cat 42x.jpg", "cat.jpg", "four.jpg", "long.jpg", "named.jpg", "short.jpg", "the cat sat on.jpg", "three.jpg" }, Images());
             foreach (string name in Images())
                 using (Image image = Image.FromFile(name))
                 {
                     Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
                     Assert.Equal(image.Width, image.Height);
+                    Assert.InRange(image.Width, 1, 6000);
                 }
+            AssertPhraseAboveTranscription("three.jpg");
+            AssertPhraseAboveTranscription("four.jpg");
             Assert.Equal(new[] { "Dog", "on" }, Missing());
         }
 
