@@ -43,22 +43,22 @@ namespace Text_to_Images
                 // A line is "phrase#file#font", e.g. "Good morning#greeting#Arial" gives
                 // greeting.jpg in Arial. Without '#', the phrase itself names the file. '?' is
                 // removed because Windows file names cannot hold it.
-                if ((dataList_[i]).Contains("#"))
+                if (dataList_[i].Contains("#"))
                 {
                     try
                     {
-                        DrawText_Benduoi((dataList_[i]).Split('#')[0], new Font(((dataList_[i]).Split('#')[2]), 100), Color.Black, 6000, ((dataList_[i]).Split('#')[1]).Replace("?","") + ".jpg");
+                        DrawText_Benduoi(dataList_[i].Split('#')[0], new Font(dataList_[i].Split('#')[2], 100), Color.Black, 6000, dataList_[i].Split('#')[1].Replace("?","") + ".jpg");
                     }
                     catch
                     {
                         // With only two fields, Split('#')[2] throws, so "a#b" lands here and is
                         // drawn in the fallback font. Any failure in the first call also retries
                         // here.
-                        DrawText_Benduoi((dataList_[i]).Split('#')[0], new Font(("Times New Roman"), 100), Color.Black, 6000, ((dataList_[i]).Split('#')[1]).Replace("?", "")+ ".jpg");
+                        DrawText_Benduoi(dataList_[i].Split('#')[0], new Font("Times New Roman", 100), Color.Black, 6000, dataList_[i].Split('#')[1].Replace("?", "")+ ".jpg");
                     }
                 }
                 else
-                    DrawText_Benduoi(dataList_[i], new Font(("Times New Roman"), 100), Color.Black, 6000, (dataList_[i]).Replace("?", "") + ".jpg");
+                    DrawText_Benduoi(dataList_[i], new Font("Times New Roman", 100), Color.Black, 6000, dataList_[i].Replace("?", "") + ".jpg");
             }
             this.Close();
             
@@ -111,7 +111,7 @@ namespace Text_to_Images
                     {
                         ipa_txt = ipa_txt + TextToIPA(myTextLit_[i]) + " ";
                     }
-                    ipa_txt = (ipa_txt).Trim();
+                    ipa_txt = ipa_txt.Trim();
                     if (drawing.MeasureString(text, font).Width < drawing.MeasureString(ipa_txt, font).Width)
                             textSize = drawing.MeasureString(ipa_txt, font, maxWidth);
                 
@@ -134,7 +134,7 @@ namespace Text_to_Images
             // The bitmap is square, with its side equal to the measured width, which text longer than
             // maxWidth wraps to stay within. With width 2400 and height 150, the image is 2400x2400
             // and a line with top at 2400-150=2250 sits on the bottom edge.
-            img = new Bitmap((int) (1 * textSize.Width), (int) (1 * textSize.Width));
+            img = new Bitmap((int) textSize.Width, (int) textSize.Width);
             drawing = Graphics.FromImage(img);
 
             // Adjust for high quality
@@ -156,13 +156,13 @@ namespace Text_to_Images
                 // here.
                 ipa_txt = " - " + TextToIPA(text);
                 drawing.DrawString(text, font, textBrush,
-                                                new RectangleF(0, (int) (1 * textSize.Width) - (int) textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                new RectangleF(0, (int) textSize.Width - (int) textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                 SizeF textSize_ = drawing.MeasureString(text, font);
 
 
                 // The transcription starts 40 px left of where MeasureString says the phrase ends.
                 drawing.DrawString(ipa_txt, font, ipaBrush,
-                                               new RectangleF((int)textSize_.Width - 40, (int) (1 * textSize.Width) - (int) textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                               new RectangleF((int)textSize_.Width - 40, (int) textSize.Width - (int) textSize.Height, textSize.Width, textSize.Height), myStrFormat);
             }
             else
             {
@@ -171,12 +171,12 @@ namespace Text_to_Images
                 if (System.IO.File.Exists("0_ipa.txt") == false)
                 {
                     drawing.DrawString(text, font, textBrush,
-                                                new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                new RectangleF(0, (int)textSize.Width - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     SizeF textSize_ = drawing.MeasureString(text, font);
 
 
                     drawing.DrawString(ipa_txt, font, ipaBrush,
-                                                   new RectangleF((int)textSize_.Width - 40, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                   new RectangleF((int)textSize_.Width - 40, (int)textSize.Width - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                 }
                 else
                 {
@@ -184,12 +184,12 @@ namespace Text_to_Images
                     if (text.Split(' ').ToList().Count < 3)
                     {
                         drawing.DrawString(text, font, textBrush,
-                                                    new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                    new RectangleF(0, (int)textSize.Width - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                         SizeF textSize_ = drawing.MeasureString(text, font);
 
 
                         drawing.DrawString(ipa_txt, font, ipaBrush,
-                                                       new RectangleF((int)textSize_.Width - 40, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                       new RectangleF((int)textSize_.Width - 40, (int)textSize.Width - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     }
 
                     // Three words: the phrase bottom is at 0.8 of the side, or just above the
@@ -198,9 +198,9 @@ namespace Text_to_Images
                     if (text.Split(' ').ToList().Count == 3)
                     {
                         drawing.DrawString(text, font, textBrush,
-                                                     new RectangleF(0, Math.Min((int)(0.8 * textSize.Width), (int)(1 * textSize.Width) - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                     new RectangleF(0, Math.Min((int)(0.8 * textSize.Width), (int)textSize.Width - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                         drawing.DrawString(ipa_txt, font, ipaBrush,
-                                                       new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                       new RectangleF(0, (int)textSize.Width - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     }
 
                     // Four or more words: the same, with the phrase bottom at 0.85 of the side. With
@@ -208,9 +208,9 @@ namespace Text_to_Images
                     if (text.Split(' ').ToList().Count >= 4)
                     {
                         drawing.DrawString(text, font, textBrush,
-                                                     new RectangleF(0, Math.Min((int)(0.85 * textSize.Width), (int)(1 * textSize.Width) - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                     new RectangleF(0, Math.Min((int)(0.85 * textSize.Width), (int)textSize.Width - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                         drawing.DrawString(ipa_txt, font, ipaBrush,
-                                                       new RectangleF(0, (int)(1 * textSize.Width) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
+                                                       new RectangleF(0, (int)textSize.Width - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
                     }
                 }
 
