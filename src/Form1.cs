@@ -33,10 +33,9 @@ namespace Text_to_Images
                 }
             }
 
-            List<String> dataList_ = new List<String>();
             // Distinct drops duplicate lines, so a repeated phrase yields one image instead of
             // being drawn twice.
-            dataList_ = File.ReadAllLines("0_text_to_image.txt").ToList().Distinct().ToList();
+            List<String> dataList_ = File.ReadAllLines("0_text_to_image.txt").Distinct().ToList();
 
             for (int i = 0; i < dataList_.Count ; i++)
             {
@@ -90,10 +89,9 @@ namespace Text_to_Images
             {
                 // One or two words sit on a single line with the transcription after the phrase,
                 // so the width covers both.
-                if (text.Split(' ').ToList().Count < 3)
+                if (text.Split(' ').Length < 3)
                 {
-                    List<String> myTextLit_ = new List<String>();
-                    myTextLit_ = text.Split(' ').ToList();
+                    List<String> myTextLit_ = text.Split(' ').ToList();
                     for (int i = 0; i < myTextLit_.Count; i++)
                     {
                         ipa_txt = ipa_txt + TextToIPA(myTextLit_[i]) + " ";
@@ -105,8 +103,7 @@ namespace Text_to_Images
                 {
                     // Three or more words put the transcription on its own line, so the width is
                     // the wider of phrase and transcription.
-                    List<String> myTextLit_ = new List<String>();
-                    myTextLit_ = text.Split(' ').ToList();
+                    List<String> myTextLit_ = text.Split(' ').ToList();
                     for (int i = 0; i < myTextLit_.Count; i++)
                     {
                         ipa_txt = ipa_txt + TextToIPA(myTextLit_[i]) + " ";
@@ -181,7 +178,7 @@ namespace Text_to_Images
                 else
                 {
 
-                    if (text.Split(' ').ToList().Count < 3)
+                    if (text.Split(' ').Length < 3)
                     {
                         drawing.DrawString(text, font, textBrush,
                                                     new RectangleF(0, (int)textSize.Width - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
@@ -195,7 +192,7 @@ namespace Text_to_Images
                     // Three words: the phrase bottom is at 0.8 of the side, or just above the
                     // transcription on the bottom line if that is higher. With side 3000 and height
                     // 150, the tops are at y=2250 and y=2850.
-                    if (text.Split(' ').ToList().Count == 3)
+                    if (text.Split(' ').Length == 3)
                     {
                         drawing.DrawString(text, font, textBrush,
                                                      new RectangleF(0, Math.Min((int)(0.8 * textSize.Width), (int)textSize.Width - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
@@ -205,7 +202,7 @@ namespace Text_to_Images
 
                     // Four or more words: the same, with the phrase bottom at 0.85 of the side. With
                     // side 3000 and height 150, its top is at y=2400.
-                    if (text.Split(' ').ToList().Count >= 4)
+                    if (text.Split(' ').Length >= 4)
                     {
                         drawing.DrawString(text, font, textBrush,
                                                      new RectangleF(0, Math.Min((int)(0.85 * textSize.Width), (int)textSize.Width - (int)textSize.Height) - (int)textSize.Height, textSize.Width, textSize.Height), myStrFormat);
@@ -271,8 +268,7 @@ namespace Text_to_Images
             
 
             // The dictionary is reread on every call. Each line is "word|transcription".
-            List<String> ipa_ = new List<String>();
-            ipa_ = File.ReadAllLines("0_ipa.txt").ToList();
+            List<String> ipa_ = File.ReadAllLines("0_ipa.txt").ToList();
 
             for (int i = 0; i < ipa_.Count; i++)
             {
@@ -299,15 +295,14 @@ namespace Text_to_Images
         {
             if (System.IO.File.Exists(Filename))
             {
-                List<String> dataList_ = new List<String>();
-                dataList_ = File.ReadAllLines(Filename).ToList().Distinct().ToList();
+                List<String> dataList_ = File.ReadAllLines(Filename).Distinct().ToList();
 
                 if (dataList_.Count(obj => obj == conten) == 0)
                 {
                     using (System.IO.StreamWriter file =
                     new System.IO.StreamWriter(Filename, true))
                     {
-                        file.WriteLine(string.Format("{0}", conten));
+                        file.WriteLine(conten);
                         file.Close();
                    }
                 }
@@ -320,7 +315,7 @@ namespace Text_to_Images
                 using (StreamWriter streamWriter 
                     = File.CreateText(Filename)) 
                 {
-                    streamWriter.WriteLine(string.Format("{0}", conten));
+                    streamWriter.WriteLine(conten);
                     streamWriter.Close();
                 }               
             }
@@ -397,8 +392,7 @@ namespace Text_to_Images
                 }
             }
 
-            List<String> dataList_ = new List<String>();
-            dataList_ = File.ReadAllLines("0_text_to_image.txt").ToList().Distinct().ToList();
+            List<String> dataList_ = File.ReadAllLines("0_text_to_image.txt").Distinct().ToList();
 
             for (int i = 0; i < dataList_.Count; i++)
             {
@@ -455,8 +449,7 @@ namespace Text_to_Images
                 // without logging.
                 if (dataList_[i].Contains(" "))
                 {
-                    List<String> myTextLit_ = new List<String>();
-                    myTextLit_ = dataList_[i].Split(' ').ToList();
+                    List<String> myTextLit_ = dataList_[i].Split(' ').ToList();
                     for (int j = 0; j < myTextLit_.Count; j++)
                     {
                         ipa_txt = TextToIPA(myTextLit_[j]);
