@@ -5,7 +5,7 @@ namespace Text_to_Images
         /// <summary>
         /// Returns its input unchanged; no transcription happens here.
         /// </summary>
-        public string ConverTotIPA(string text)
+        public string ConvertToIPA(string text)
         {
             return text;
         }
